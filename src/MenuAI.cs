@@ -220,7 +220,8 @@ public class MenuAI : MonoBehaviour {
 					var go = podMenuObject[i];
 					iTween.MoveBy(go, iTween.Hash("x", 44, "time",0.6f, "easetype",iTween.EaseType.spring, "delay", 0.1f*i));
 				}
-				Invoke("cClick", 0.5f);
+				// The last close tween starts at 0.2s and ends at 0.8s.
+				Invoke("cClick", 0.8f);
 			}
 		}
 	}

@@ -84,6 +84,9 @@ public class MenuTests {
 		Time.Pass(0.75f);
 		Assert.Equal(new float[] { 44, 44, 0 }, ItemsX());
 		menuObject.SendMessage("onSetting");
+		Assert.False(menu.podFon.activeSelf);
+		Time.Pass(0.1f);
+		menuObject.SendMessage("onSetting");
 		Assert.True(menu.podFon.activeSelf);
 	}
 
