@@ -207,8 +207,7 @@ public class MenuAI : MonoBehaviour {
 				aboutCont.SetActive(false);
 				podFon.SetActive(true);
 				for(int i = 0; i < podMenuObject.Length; ++i){
-					var go = podMenuObject[i];
-					iTween.MoveBy(go, iTween.Hash("x", -44, "time",0.6f, "easetype",iTween.EaseType.spring, "delay", 0.2f*i));
+					iTween.MoveBy(podMenuObject[i], iTween.Hash("x", -44, "time",0.6f, "easetype",iTween.EaseType.spring, "delay", 0.2f*i));
 				}
 				// Called by name, so renaming cClick silently breaks the unlock. With three items,
 				// the last tween starts at 0.4s and ends at 1.0s.
@@ -217,8 +216,7 @@ public class MenuAI : MonoBehaviour {
 				aboutCont.SetActive(false);
 				podFon.SetActive(false);
 				for(int i = 0; i < podMenuObject.Length; ++i){
-					var go = podMenuObject[i];
-					iTween.MoveBy(go, iTween.Hash("x", 44, "time",0.6f, "easetype",iTween.EaseType.spring, "delay", 0.1f*i));
+					iTween.MoveBy(podMenuObject[i], iTween.Hash("x", 44, "time",0.6f, "easetype",iTween.EaseType.spring, "delay", 0.1f*i));
 				}
 				// The last close tween starts at 0.2s and ends at 0.8s.
 				Invoke("cClick", 0.8f);
